@@ -143,6 +143,13 @@ public class MainMenu : MonoBehaviour {
 		GameMode.SetActive(false);
 		SeasonPanel.SetActive (false);
 		leftarrow1.SetActive(false);
+		rightarrow1.SetActive(true);
+		car1spec.SetActive (true);
+		car2spec.SetActive (false);
+		car3spec.SetActive (false);
+		car1name.SetActive (true);
+		car2name.SetActive (false);
+		car3name.SetActive (false);
 
 		
 	}

@@ -23,10 +23,6 @@ public class MoodyMusicDontDestroy : MonoBehaviour {
 	}
 
 	void Start () {
-		// GameMusic is forced to 0 before it is read, so music always starts on and the saved off
-		// setting is ignored.
-		PlayerPrefs.SetInt ("GameMusic", 0);
-		PlayerPrefs.Save ();
 		if(PlayerPrefs.GetInt("GameMusic") == 0){//play normally
 			AudioListener.pause = false;
 			musicCheck = true;

@@ -2,6 +2,7 @@
 // 2 night, 3 rain, 4 snow) in code, as the game's build settings list them, and turns each typed line into a
 // tap, a key or frames (commands in the README).
 using System;
+using System.Collections.Generic;
 using System.Globalization;
 using System.Linq;
 using UnityEngine;
@@ -74,13 +75,14 @@ static class Program {
 		}
 	}
 
-	static GameObject Find (string name) =>
-		Object.FindObjectsOfType (typeof (GameObject)).Cast<GameObject> ().FirstOrDefault (o => o.name == name);
+	static IEnumerable<GameObject> Active => Object.FindObjectsOfType (typeof (GameObject)).Cast<GameObject> ();
+
+	static GameObject Find (string name) => Active.FirstOrDefault (o => o.name == name);
 
 	// The scene index, the time scale, and each active object with what can be seen of it.
 	static void Show () {
 		Console.WriteLine ("scene " + SceneManager.GetActiveScene ().buildIndex + ", timeScale " + Time.timeScale + (AudioListener.pause ? ", audio paused" : ""));
-		foreach (GameObject o in Object.FindObjectsOfType (typeof (GameObject))) {
+		foreach (var o in Active) {
 			string s = o.name;
 			if (o.transform.position.magnitude > 0)
 				s += " at " + o.transform.position;
@@ -120,7 +122,7 @@ static class Program {
 	}
 
 	static void Hide (params string[] names) {
-		foreach (var o in Object.FindObjectsOfType (typeof (GameObject)).Cast<GameObject> ().Where (o => names.Contains (o.name)))
+		foreach (var o in Active.Where (o => names.Contains (o.name)))
 			o.SetActive (false);
 	}
 

@@ -37,11 +37,13 @@ namespace UnityEngine
 			if (Time.timeScale > 0)
 				Send ("FixedUpdate");
 			Send ("Update");
+			// A coroutine ends with its object; one that yielded this frame, or is waiting, goes on later.
 			foreach (var r in routines.ToArray ()) {
+				bool alive = r.owner.gameObject.activeInHierarchy;
+				if (alive && (r.frame == frameCount || Time.time < r.resumeAt))
+					continue;
 				routines.Remove (r);
-				if (r.owner.gameObject.activeInHierarchy && (r.frame == frameCount || Time.time < r.resumeAt))
-					routines.Add (r);
-				else if (r.owner.gameObject.activeInHierarchy)
+				if (alive)
 					StartCoroutine (r.owner, r.routine);
 			}
 			Send ("LateUpdate");

@@ -160,8 +160,9 @@ static class Program {
 		Script<checkPoints> (points[0], course);
 		Script<checkPoints2> (points[1], course);
 		Script<checkPoints3> (points[2], course);
-		var timer = Script<TimeRemaining> (new GameObject ("Timeleft")).gameObject;
-		timer.GetComponent<TimeRemaining> ().text.transform.parent = timer.transform;
+		var timeRemaining = Script<TimeRemaining> (new GameObject ("Timeleft"));
+		var timer = timeRemaining.gameObject;
+		timeRemaining.text.transform.parent = timer.transform;
 		var controls = new GameObject ("CanvasControls");
 		Script<T> (finishLine, ("Timeleft", timer), ("CanvasControls", controls));
 		Script<level> (null, ("timeleft", timer), ("controls", controls));
@@ -171,13 +172,14 @@ static class Program {
 		heli.yOffset = 15;
 		heli.zOffset = -10;
 		var water = new GameObject ("water");
-		water.AddComponent<Renderer> ().sharedMaterial = new Material ();
-		water.GetComponent<Renderer> ().sharedMaterial.SetVector ("WaveSpeed", new Vector4 (9, 4.5f, -8, -3.5f));
-		water.GetComponent<Renderer> ().sharedMaterial.SetFloat ("_WaveScale", 0.1f);
+		var material = water.AddComponent<Renderer> ().sharedMaterial = new Material ();
+		material.SetVector ("WaveSpeed", new Vector4 (9, 4.5f, -8, -3.5f));
+		material.SetFloat ("_WaveScale", 0.1f);
 		water.AddComponent<WaterBasic> ();
 		var splashes = new GameObject ("splashes");
-		splashes.AddComponent<ParticleEmitter> ().maxEnergy = 1;
-		splashes.GetComponent<ParticleEmitter> ().particles = new[] {
+		var emitter = splashes.AddComponent<ParticleEmitter> ();
+		emitter.maxEnergy = 1;
+		emitter.particles = new[] {
 			new Particle { energy = 2, position = new Vector3 (1, 0, 5) },
 			new Particle { energy = 0.5f, position = new Vector3 (2, 0, 5) },
 			new Particle { energy = 3, position = new Vector3 (3, 0, 5) },

@@ -11,6 +11,8 @@ using Xunit;
 public class Player {
 	public readonly string prefs = Path.GetTempFileName ();
 	public string output;
+	// The lines of each show, in order.
+	public string[][] Shows;
 
 	public Player (params string[] saved) {
 		File.WriteAllLines (prefs, saved);
@@ -27,13 +29,11 @@ public class Player {
 		game.StandardInput.Close ();
 		output = game.StandardOutput.ReadToEnd ();
 		game.WaitForExit ();
+		Shows = ("\n" + output).Split ("\nscene ").Skip (1).Select (s => ("scene " + s).Split ('\n')).ToArray ();
 		return this;
 	}
 
 	public string Saved => File.ReadAllText (prefs);
-
-	// The lines of each show, in order.
-	public string[][] Shows => ("\n" + output).Split ("\nscene ").Skip (1).Select (s => ("scene " + s).Split ('\n')).ToArray ();
 
 	public string Line (int show, string name) => Shows[show].FirstOrDefault (l => l == name || l.StartsWith (name + " "));
 

@@ -25,14 +25,17 @@ public class MenuTests {
 	}
 
 	[Fact]
-	public void GarageArrowsStopAtBothEndsAndBackResetsToCarOne () {
+	public void GarageArrowsStopAtBothEndsAndLeavingResetsToCarOne () {
 		new Player ().Play ("tap MainMenu.OnClickGarageBtn;tap MainMenu.OnClickLeftArrow;show;"
 			+ "tap MainMenu.OnClickrightArrow;tap MainMenu.OnClickrightArrow;tap MainMenu.OnClickrightArrow;show;"
-			+ "tap MainMenu.OnClickGarageBackBtn;tap MainMenu.OnClickGarageBtn;show;tap MainMenu.OnClickrightArrow;show")
+			+ "tap MainMenu.OnClickGarageBackBtn;tap MainMenu.OnClickGarageBtn;show;tap MainMenu.OnClickrightArrow;show;"
+			+ "tap MainMenu.OnClickrightArrow;tap MainMenu.OnClickGarageNextButton;show;tap MainMenu.OnClickGameModeBackBtn;tap MainMenu.OnClickGarageBtn;show")
 			.Seen (0, "car1 car1spec car1name rightarrow1", "car2 leftarrow1")
 			.Seen (1, "car3 car3spec car3name", "car2 rightarrow1")
 			.Seen (2, "car1 car1spec car1name rightarrow1", "car3 car3spec car3name leftarrow1")
-			.Seen (3, "car2 car2spec car2name", "car1 car3");
+			.Seen (3, "car2 car2spec car2name", "car1 car3")
+			.Seen (4, "GameMode", "car1 car3 car3spec car3name")
+			.Seen (5, "car1 car1spec car1name rightarrow1", "car3 car3spec car3name leftarrow1");
 	}
 
 	[Fact]

@@ -155,7 +155,8 @@ public class MainMenu : MonoBehaviour {
 	}
 	public void OnClickGarageNextButton()
 	{
-
+		// The garage is left reset to car1, as back leaves it.
+		OnClickGarageBackBtn ();
 
 		car1.SetActive (false);
 		GameMode.SetActive(true);

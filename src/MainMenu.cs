@@ -22,16 +22,16 @@ public class MainMenu : MonoBehaviour {
 	public GameObject GM_NextBtn1, GM_NextBtn2;
 	public GameObject SP_NextBtn1,SP_NextBtn2forday,SP_NextBtn2fornight,SP_NextBtn2forrain,SP_NextBtn2forsnow;
 	public GameObject rightarrow1;
-	int S;
+	int trophies;
 	public Text scoreday1;
 	public Text scorenight1;
 	public Text scorerain1;
 	public Text scoreSnow;
 	public Text TotalTrophies;
-	int a;
-	int b;
-	int c;
-	int d;
+	int dayBest;
+	int nightBest;
+	int rainBest;
+	int snowBest;
 
 
 	public int ex;
@@ -69,9 +69,9 @@ public class MainMenu : MonoBehaviour {
 		GaragePanel.SetActive(false);
 		GameMode.SetActive(false);
 		SeasonPanel.SetActive (false);
-		// exam is set to 1 by the pause panel home button, so coming back from a race skips the
+		// backHome is set to 1 by the pause panel home button, so coming back from a race skips the
 		// touch-to-start screen.
-		if (PausePanel.exam==1) {
+		if (PausePanel.backHome==1) {
 			touchtostartPanel.SetActive (false);
 		}
 
@@ -83,17 +83,17 @@ public class MainMenu : MonoBehaviour {
 	void Update()
 	{
 
-		a=PlayerPrefs.GetInt("TotalScoreDaylap");
-		b=PlayerPrefs.GetInt("TotalScoreNightlap");
-		c=PlayerPrefs.GetInt("TotalScoreRainlap");
-		d=PlayerPrefs.GetInt("TotalScoreSnowlap");
+		dayBest=PlayerPrefs.GetInt("TotalScoreDaylap");
+		nightBest=PlayerPrefs.GetInt("TotalScoreNightlap");
+		rainBest=PlayerPrefs.GetInt("TotalScoreRainlap");
+		snowBest=PlayerPrefs.GetInt("TotalScoreSnowlap");
 		scoreday1.text= string.Empty + (PlayerPrefs.GetInt("TotalScoreDaylap"));
 		scorenight1.text = string.Empty + (PlayerPrefs.GetInt("TotalScoreNightlap"));
 		scorerain1.text= string.Empty+(PlayerPrefs.GetInt("TotalScoreRainlap"));
 		scoreSnow.text = string.Empty + (PlayerPrefs.GetInt("TotalScoreSnowlap"));
 		// Total trophies is the sum of the four track bests; a missing key counts as 0.
-		S = a+b+c+d;
-		TotalTrophies.text = " "+S;
+		trophies = dayBest+nightBest+rainBest+snowBest;
+		TotalTrophies.text = " "+trophies;
 		
 		// Back opens the exit panel only on the main panel while car1 is shown, and hiding car1
 		// stops it reopening.

@@ -8,7 +8,7 @@ public class PausePanel : MonoBehaviour {
 	/// Stays 0 until the player goes home from a race, which then tells the main menu to skip
 	/// touch-to-start.
 	/// </summary>
-	public static int exam=0;
+	public static int backHome=0;
 
 	// Use this for initialization
 	void  Start()
@@ -44,7 +44,7 @@ public class PausePanel : MonoBehaviour {
 		Time.timeScale = 1;
 		MoodyShowAds.DestroyBanner ();
 		UnityEngine.SceneManagement.SceneManager.LoadScene (0);
-		exam=1;
+		backHome=1;
 	}
 	void Update(){
 

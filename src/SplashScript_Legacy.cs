@@ -16,11 +16,11 @@ for (var i=0; i<((ParticleEmitter)this.GetComponent(typeof(ParticleEmitter))).pa
 if(!(particlesLocal[i].energy <= ((ParticleEmitter)this.GetComponent(typeof(ParticleEmitter))).maxEnergy))
 {
 //Generate new Sparkle
-var obj1 = (Transform)Object.Instantiate(splash, particlesLocal[i].position, Quaternion.identity);
+var splashClone = (Transform)Object.Instantiate(splash, particlesLocal[i].position, Quaternion.identity);
 // Zero energy makes this particle expire once the array is written back below.
 particlesLocal[i].energy = 0;             
 
-Object.Destroy(obj1.gameObject, 0.5f);
+Object.Destroy(splashClone.gameObject, 0.5f);
 
 }
 }

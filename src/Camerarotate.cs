@@ -21,6 +21,6 @@ public class Camerarotate : MonoBehaviour
     // Update is called once per frame
     void Update()
     {
-        transform.RotateAround(point, new Vector3(0.0f, 1.0f, 0.0f), 10 * Time.deltaTime * speedMod);//rotates the camera around the target by these arguments.
+        transform.RotateAround(point, Vector3.up, 10 * Time.deltaTime * speedMod);//rotates the camera around the target by these arguments.
     }
 }
